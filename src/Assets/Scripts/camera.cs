@@ -8,7 +8,7 @@ public class camera : MonoBehaviour {
 		Screen.orientation = ScreenOrientation.Portrait; // set orientation
 		
 		// width height combination chosen for ratio
-		float targetaspect = (float) 1920/1080; // create a target ratio (this is our game's ratio that we want localized to each player)
+		float targetaspect = (float) 1080/1920; // create a target ratio (this is our game's ratio that we want localized to each player)
 		float windowaspect = (float) Screen.width/ (float) Screen.height; // find the ratio for this user
 		float scaleheight = windowaspect/targetaspect; // sets the scale, basically tell us if the player's screen is wider or taller
 		Camera camera = GetComponent<Camera>(); // get access to the camera
