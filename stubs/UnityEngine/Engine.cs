@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine {
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum ScreenOrientation { Unknown, Portrait }
 
 	public static class Screen {
 		public static int width { get { return 1080; } }
@@ -13,7 +13,7 @@ namespace UnityEngine {
 		public static ScreenOrientation orientation = ScreenOrientation.Unknown;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 
 	public struct Touch {
 		public TouchPhase phase;
