@@ -1,8 +1,19 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class StreetTests : Play {
+	// Brings the customer onto the place for a frame, again and again, until the condition holds.
+	static bool meet(CustomerBehaviour customer, Transform place, Func<bool> condition) {
+		return waitFor(() => {
+			customer.transform.position = place.position;
+			Host.Wait(Host.frameTime);
+			customer.transform.position = new Vector3(0, 20, 0);
+			return condition();
+		}, 1);
+	}
+
 	[Fact]
 	public void the_taxman_walks_the_street_and_taxes_the_net_income_of_a_salesperson_he_touches() {
 		ps.autocollect = 1;
@@ -69,13 +80,7 @@ public class StreetTests : Play {
 		tap("playPause");
 		competitionScript merchant = find<competitionScript>("merchant");
 		CustomerBehaviour customer = find<CustomerBehaviour>("customer");
-		Assert.True(waitFor(() => {
-			customer.wealth = 20;
-			customer.transform.position = merchant.transform.position;
-			Host.Wait(Host.frameTime);
-			customer.transform.position = new Vector3(0, 20, 0);
-			return customer.wealth != 20;
-		}, 1));
+		Assert.True(meet(customer, merchant.transform, () => customer.wealth != 20));
 		Assert.Equal(6, customer.wealth);
 		Assert.Equal(0.1005f, merchant.transform.localScale.x, 5);
 
@@ -94,12 +99,7 @@ public class StreetTests : Play {
 		Assert.Equal(new[] { new Color32(125, 255, 0, 255), new Color32(255, 0, 125, 255) }, shops.Select(s => s.GetComponent<SpriteRenderer>().color));
 		tap("playPause");
 		CustomerBehaviour customer = find<CustomerBehaviour>("customer");
-		Assert.True(waitFor(() => {
-			customer.transform.position = shops[0].transform.position;
-			Host.Wait(Host.frameTime);
-			customer.transform.position = new Vector3(0, 20, 0);
-			return GameObject.Find("dollar(Clone)") != null;
-		}, 1));
+		Assert.True(meet(customer, shops[0].transform, () => GameObject.Find("dollar(Clone)") != null));
 		Assert.Equal(20, customer.wealth);
 		Transform dollar = GameObject.Find("dollar(Clone)").transform;
 		Assert.Equal(shops[0].transform.position.x - 0.5f, dollar.position.x, 4);
