@@ -8,8 +8,8 @@ namespace UnityEngine {
 	public enum ScreenOrientation { Unknown, Portrait }
 
 	public static class Screen {
-		public static int width { get { return 1080; } }
-		public static int height { get { return 1920; } }
+		public static int width { get; set; }	// the host's: Host.Reset makes it a 1080x1920 portrait phone
+		public static int height { get; set; }
 		public static ScreenOrientation orientation = ScreenOrientation.Unknown;
 	}
 

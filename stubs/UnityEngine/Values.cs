@@ -48,7 +48,9 @@ namespace UnityEngine {
 
 	public struct Ray { }
 
-	public struct RaycastHit { }
+	public struct RaycastHit {
+		public Transform transform { get; }	// what was hit: nothing, as Raycast hits nothing
+	}
 
 	public static class Physics {
 		// 3D raycast: this 2D game has no 3D colliders, so nothing is hit.

@@ -15,7 +15,7 @@ public class PreviousResearchScript : MonoBehaviour {
 				Vector3 touchPosition = new Vector3(touch.position.x, touch.position.y, 0);
 				Ray ray = Camera.main.ScreenPointToRay(touchPosition);
 				RaycastHit hit;
-				if (Physics.Raycast(ray, out hit)) {
+				if (Physics.Raycast(ray, out hit) && hit.transform == transform) {
 					previous ();
 				}
 			}

@@ -192,7 +192,7 @@ public class ResultsScript : MonoBehaviour {
 					Vector3 touchPosition = new Vector3(touch.position.x, touch.position.y, 0);
 					Ray ray = Camera.main.ScreenPointToRay(touchPosition);
 					RaycastHit hit;
-					if (Physics.Raycast(ray, out hit)) {
+					if (Physics.Raycast(ray, out hit) && hit.transform == transform) {
 						go();
 					}
 				}

@@ -56,7 +56,7 @@ public class TimerScript : MonoBehaviour {
 					Ray ray = Camera.main.ScreenPointToRay(wp);
 					RaycastHit hit;
 					
-					if (Physics.Raycast(ray,out hit)) {
+					if (Physics.Raycast(ray,out hit) && hit.transform == transform) {
 						togglePaused();
 					}
 			}

@@ -12,7 +12,7 @@ public class WebpageButton : MonoBehaviour {
 						Ray ray = Camera.main.ScreenPointToRay(wp);
 						RaycastHit hit;
 						
-						if (Physics.Raycast(ray,out hit)) {
+						if (Physics.Raycast(ray,out hit) && hit.transform == transform) {
 							load();
 						}
 				}

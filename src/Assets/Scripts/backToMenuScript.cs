@@ -17,7 +17,7 @@ public class backToMenuScript : MonoBehaviour {
 					Ray ray = Camera.main.ScreenPointToRay(wp);
 					RaycastHit hit;
 					
-					if (Physics.Raycast(ray,out hit)) {
+					if (Physics.Raycast(ray,out hit) && hit.transform == transform) {
 						load();
 					}
 			}

@@ -13,8 +13,8 @@ public class camera : MonoBehaviour {
 		float scaleheight = windowaspect/targetaspect; // sets the scale, basically tell us if the player's screen is wider or taller
 		Camera camera = GetComponent<Camera>(); // get access to the camera
 		
-		// if the window ratio is greater than 1, that means the window is wider than the camera, and we adjust it's height accordingly
-		if(scaleheight >1) {
+		// if the window ratio is less than 1, that means the window is taller than the camera, and we adjust it's height accordingly
+		if(scaleheight <1) {
 			Rect rect = camera.rect;
 			
 			rect.width = 1;

@@ -29,7 +29,7 @@ public class hireScript : MonoBehaviour {
 					Ray ray = Camera.main.ScreenPointToRay(wp);
 					RaycastHit hit;
 					
-					if (Physics.Raycast(ray,out hit)) {
+					if (Physics.Raycast(ray,out hit) && hit.transform == transform) {
 						if( checkCurrentSlot() ) {
 							hire();
 						}

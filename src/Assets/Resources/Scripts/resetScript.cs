@@ -22,7 +22,7 @@ public class resetScript : MonoBehaviour {
 							Vector3 pos = new Vector3(touch.position.x, touch.position.y, 0f);
 							Ray ray = Camera.main.ScreenPointToRay (pos);
 							RaycastHit hit;
-							if (Physics.Raycast (ray, out hit)) {
+							if (Physics.Raycast (ray, out hit) && hit.transform == transform) {
 									load();
 							}
 						}

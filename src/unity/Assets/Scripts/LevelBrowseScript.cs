@@ -104,7 +104,7 @@ public class LevelBrowseScript : MonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(touchPos);
 				RaycastHit hit;
 				
-				if (Physics.Raycast(ray, out hit)) {
+				if (Physics.Raycast(ray, out hit) && hit.transform == transform) {
 					next();
 				}
 			}

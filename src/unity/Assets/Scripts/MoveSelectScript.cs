@@ -34,7 +34,7 @@ public class MoveSelectScript : MonoBehaviour {
 					Ray ray = Camera.main.ScreenPointToRay (touchPos);
 					RaycastHit hit;
 
-					if (Physics.Raycast (ray, out hit)) {
+					if (Physics.Raycast (ray, out hit) && hit.transform == transform) {
 						select ();
 					}
 				}

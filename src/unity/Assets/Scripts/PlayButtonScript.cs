@@ -13,7 +13,7 @@ public class PlayButtonScript : MonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(touchPos);
 				RaycastHit hit;
 				
-				if (Physics.Raycast(ray, out hit)) {
+				if (Physics.Raycast(ray, out hit) && hit.transform == transform) {
 					load();
 				}
 			}

@@ -17,7 +17,7 @@ public class PreviousButtonScript : MonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(touchPos);
 				RaycastHit hit;
 				
-				if (Physics.Raycast(ray, out hit)) {
+				if (Physics.Raycast(ray, out hit) && hit.transform == transform) {
 					previous();
 				}
 			}
