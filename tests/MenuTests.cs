@@ -12,10 +12,9 @@ public class MenuTests : Play {
 		Assert.Equal(new[] { 20, 200, 40, 12, -1 }, new[] { ps.baseWealth, ps.baseWage, ps.taxRate, ps.dollarLifespan, ps.levelLoadID });
 		Rect rect = Camera.main.rect;
 		Assert.Equal(new[] { 0f, 0f, 1f, 1f }, new[] { rect.x, rect.y, rect.width, rect.height });
-		Host.Reset(7);
 		Screen.height = 1440;	// a 3:4 tablet, wider than the game: pillarboxed
-		Scenes.Register();
-		Host.Start("menuScene");
+		Application.LoadLevel("menuScene");
+		Host.Wait(0.1f);
 		rect = Camera.main.rect;
 		Assert.Equal(new[] { 0.125f, 0f, 0.75f, 1f }, new[] { rect.x, rect.y, rect.width, rect.height });
 
