@@ -151,7 +151,7 @@ public class ResearchScript : MonoBehaviour {
 			cost *= 5;
 		}
 
-		if (ps.researchLevels [researchID] >= 4) {
+		if (ps.researchLevels [researchID] >= numberOfResearchLevels) {
 			buyButton.gameObject.SetActive(false);
 			researchCostText.gameObject.SetActive (false);
 			researchCostText.text = "$" + cost.ToString ();
