@@ -24,7 +24,7 @@ public class ResultsScript : MonoBehaviour {
 		int wageBill = mH.baseWage;
 		int hireSpending = mH.hireSpending;
 		int compensation = mH.compensation;
-		int shops = GameObject.FindGameObjectsWithTag ("sales").Length;
+		int salesmen = GameObject.FindGameObjectsWithTag ("sales").Length;
 		
 		switch (levelid) {
 			case 1:
@@ -68,10 +68,8 @@ public class ResultsScript : MonoBehaviour {
 				
 			case 4:
 				
-				for(int i=0; i<shops; i++){
-					int shopNetIncome = mH.netIncome[i];
-					
-					totalIncome += shopNetIncome;
+				for(int i=0; i<salesmen; i++){
+					totalIncome += mH.netIncome[i];
 					totalWageBill += wageBill;
 				}
 				
@@ -89,10 +87,8 @@ public class ResultsScript : MonoBehaviour {
 				
 			case 5:
 				
-				for(int i=0; i<shops; i++){
-					int shopNetIncome = mH.netIncome[i];
-					
-					totalIncome += shopNetIncome;
+				for(int i=0; i<salesmen; i++){
+					totalIncome += mH.netIncome[i];
 					totalWageBill += wageBill;
 				}
 				
@@ -110,10 +106,8 @@ public class ResultsScript : MonoBehaviour {
 				
 			case 6:
 				
-				for(int i=0; i<shops; i++){
-					int shopNetIncome = mH.netIncome[i];
-					
-					totalIncome += shopNetIncome;
+				for(int i=0; i<salesmen; i++){
+					totalIncome += mH.netIncome[i];
 					totalWageBill += wageBill;
 				}
 				
@@ -131,10 +125,8 @@ public class ResultsScript : MonoBehaviour {
 				
 			case 7:
 				
-				for(int i=0; i<shops; i++){
-					int shopNetIncome = mH.netIncome[i];
-					
-					totalIncome += shopNetIncome;
+				for(int i=0; i<salesmen; i++){
+					totalIncome += mH.netIncome[i];
 					totalWageBill += wageBill;
 				}
 				
@@ -154,10 +146,8 @@ public class ResultsScript : MonoBehaviour {
 			case 9:
 			case 10:
 				
-				for(int i=0; i<shops; i++){
-					int shopNetIncome = mH.netIncome[i];
-					
-					totalIncome += shopNetIncome;
+				for(int i=0; i<salesmen; i++){
+					totalIncome += mH.netIncome[i];
 					totalWageBill += wageBill;
 				}
 				

@@ -20,7 +20,7 @@ public class ObjectivesManagerScript : MonoBehaviour {
 		MoneyHandler mh = GameObject.Find ("fundsArea").GetComponent<MoneyHandler> ();
 		int net, wageBill;
 		wageBill = mh.baseWage;
-		int gross = 0;
+		int totalWageBill = 0;
 		int hireSpending = mh.hireSpending;
 		int comp = mh.compensation;
 		int salesmen = GameObject.FindGameObjectsWithTag ("sales").Length;
@@ -50,11 +50,10 @@ public class ObjectivesManagerScript : MonoBehaviour {
 		case 4:
 			net = 0;
 			for (int i = 0; i < salesmen; i++) {
-				int inc = mh.netIncome [i];
-				net += inc;
-				gross += wageBill;
+				net += mh.netIncome [i];
+				totalWageBill += wageBill;
 			}
-			if (net >= gross + hireSpending - comp) {
+			if (net >= totalWageBill + hireSpending - comp) {
 				win = true;
 			}
 			break;
@@ -62,44 +61,40 @@ public class ObjectivesManagerScript : MonoBehaviour {
 
 			net = 0;
 			for (int i = 0; i < salesmen; i++) {
-				int inc = mh.netIncome [i];
-				net += inc;
-				gross += wageBill;
+				net += mh.netIncome [i];
+				totalWageBill += wageBill;
 			}
-			if (net >= gross + 500 + hireSpending) {
+			if (net >= totalWageBill + 500 + hireSpending) {
 				win = true;
 			}
 			break;
 		case 6:
 			net = 0;
 			for (int i = 0; i < salesmen; i++) {
-				int inc = mh.netIncome [i];
-				net += inc;
-				gross += wageBill;
+				net += mh.netIncome [i];
+				totalWageBill += wageBill;
 			}
-			if (net >= gross + 1000 + hireSpending) {
+			if (net >= totalWageBill + 1000 + hireSpending) {
 				win = true;
 			}
 			break;
 		case 7:
 			net = 0;
 			for (int i = 0; i < salesmen; i++) {
-				int inc = mh.netIncome [i];
-				net += inc;
-				gross += wageBill;
+				net += mh.netIncome [i];
+				totalWageBill += wageBill;
 			}
-			if (net >= gross + hireSpending - comp + 500) {
+			if (net >= totalWageBill + hireSpending - comp + 500) {
 				win = true;
 			}
 			break;
 		case 8: case 9: case 10:
 			net = 0;
 			for (int i = 0; i < salesmen; i++) {
-				int inc = mh.netIncome [i];
-				net += inc;
-				gross += wageBill;
+				net += mh.netIncome [i];
+				totalWageBill += wageBill;
 			}
-			if (net >= gross + hireSpending - comp + 1000) {
+			if (net >= totalWageBill + hireSpending - comp + 1000) {
 				win = true;
 			}
 
