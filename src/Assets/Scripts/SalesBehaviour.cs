@@ -64,10 +64,10 @@ public class SalesBehaviour : MonoBehaviour {
 	void OnCollisionEnter2D (Collision2D other) {
 		if (other.gameObject.tag == "customer") {
 			if(chanceOfSaleSuccess()) {
-				Vector3 soundPosition = other.transform.position;
+				Vector3 customerPosition = other.transform.position;
 				int collectedWealth = Mathf.RoundToInt(saleProportion * other.gameObject.GetComponent<CustomerBehaviour>().wealth);
 				transform.Translate((Random.value * 0.4f) - 0.2f, 0, 0);
-				mh.instantiateDollar(new Vector3(soundPosition.x, soundPosition.y, -2f), collectedWealth, id);
+				mh.instantiateDollar(new Vector3(customerPosition.x, customerPosition.y, -2f), collectedWealth, id);
 				CustomerBehaviour aCustomer = other.gameObject.GetComponent<CustomerBehaviour>();
 				aCustomer.wealth -= collectedWealth;
 				aCustomer.updateColour();

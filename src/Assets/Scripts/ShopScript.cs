@@ -37,9 +37,9 @@ public class ShopScript : MonoBehaviour {
 		if (other.gameObject.tag == "customer") {
 
 			if(chanceOfSaleSuccess()) {
-				Vector3 soundPosition = other.transform.position;
+				Vector3 customerPosition = other.transform.position;
 				int collectedWealth = Mathf.RoundToInt(saleProportion * other.gameObject.GetComponent<CustomerBehaviour>().wealth);
-				mh.instantiateDollar(new Vector3(transform.position.x - 0.5f, soundPosition.y, -2f), collectedWealth, id);
+				mh.instantiateDollar(new Vector3(transform.position.x - 0.5f, customerPosition.y, -2f), collectedWealth, id);
 				CustomerBehaviour aCustomer = other.gameObject.GetComponent<CustomerBehaviour>();
 				aCustomer.wealth -= (0 * collectedWealth);
 				aCustomer.updateColour();
