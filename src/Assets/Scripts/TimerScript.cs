@@ -75,8 +75,8 @@ public class TimerScript : MonoBehaviour {
 			MoneyHandler moneyHandler = GameObject.Find("fundsArea").GetComponent<MoneyHandler>();
 			ps.funds = moneyHandler.funds;
 			GameObject[] salesPeople = GameObject.FindGameObjectsWithTag( "sales" );
-			foreach( GameObject saleer in salesPeople ) {
-				SalesBehaviour saleBeh = saleer.GetComponent<SalesBehaviour>();
+			foreach( GameObject salesPerson in salesPeople ) {
+				SalesBehaviour saleBeh = salesPerson.GetComponent<SalesBehaviour>();
 				if( saleBeh.id >= 0 && saleBeh.id < 4 ) {
 					ps.sales[saleBeh.id] = moneyHandler.numberOfSales[saleBeh.id];
 					ps.income[saleBeh.id] = moneyHandler.grossIncome[saleBeh.id];
@@ -89,8 +89,8 @@ public class TimerScript : MonoBehaviour {
 			ps.lastLevelID = GameObject.Find( "ObjectivesManager" ).GetComponent<ObjectivesManagerScript>().levelid;
 			ps.wages = moneyHandler.wages;
 			
-			Transform results2 = (Transform) Instantiate(results); // instantiates object (just basically calls the function)
-			results2.GetComponent<SpriteRenderer>().sprite = r; // setting component to it's asset
+			Transform resultsInstance = (Transform) Instantiate(results); // instantiates object (just basically calls the function)
+			resultsInstance.GetComponent<SpriteRenderer>().sprite = r; // setting component to it's asset
 		}
 	}
 	
